@@ -161,7 +161,8 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
         {
             //When pressing Run record 2 source and Update open loop checkbox ( show state of close loop in the user control image)
             //record (CL + arb + spi )
-            if (NV200_checkACmeasureTCPCommand("acmeasure") == "0")
+            // The reply "acmeasure,0" is compared without its echo, as in the Load handler.
+            if (NV200_getParamTCPCommand("acmeasure") == "0")
             {
                 
                 NV200_sendTCPCommand("recast,1");

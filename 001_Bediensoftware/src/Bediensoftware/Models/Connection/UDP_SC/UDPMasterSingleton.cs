@@ -32,8 +32,9 @@ namespace Bediensoftware.Models.Connection.UDP_SC
             {
                 // Client with UDP
                 c1 = new UDPConn();
-                // Targets the limited broadcast address 255.255.255.255.
-                c1.Client(IPAddress.Broadcast.ToString(), clientPort);
+                // Targets the limited broadcast address 255.255.255.255, unless the environment
+                // variable BEDIENSOFTWARE_SEARCH_ADDRESS names another address.
+                c1.Client(Environment.GetEnvironmentVariable("BEDIENSOFTWARE_SEARCH_ADDRESS") ?? IPAddress.Broadcast.ToString(), clientPort);
             }
         }
 
