@@ -23,7 +23,7 @@ namespace ControllerStandIn
         private readonly Dictionary<string, string> values;
         private readonly SimulatedActuator actuator = new SimulatedActuator();
         private readonly TcpListener listener;
-        private double[][] recorder = { new double[0], new double[0] };
+        private double[][] recorder;
 
         public SimulatedController(IPAddress address, string deviceName, string actuatorName)
         {
@@ -40,6 +40,8 @@ namespace ControllerStandIn
                 { "recsrc,0", "1" }, { "recsrc,1", "0" },
             };
             listener = new TcpListener(address, 23);
+            // The recorder starts out holding the actuator at rest.
+            Step(0, 0);
         }
 
         public IPAddress Address { get; }
@@ -150,13 +152,10 @@ namespace ControllerStandIn
                     return null;
                 }
                 values[name] = String.Join(",", parts.Skip(1));
-                if (name == "set")
+                // set,<target> and setst,<target>,<seconds>; a value that is no number moves nothing.
+                if ((name == "set" || name == "setst") && TryParse(parts[1], out double target))
                 {
-                    Step(Parse(parts[1]), 0);
-                }
-                else if (name == "setst")
-                {
-                    Step(Parse(parts[1]), parts.Length > 2 ? Parse(parts[2]) : 0);
+                    Step(target, name == "setst" && parts.Length > 2 && TryParse(parts[2], out double seconds) ? seconds : 0);
                 }
                 return null;
             }
@@ -177,9 +176,9 @@ namespace ControllerStandIn
             recorder = Enumerable.Range(0, 2).Select(channel => values["recsrc," + channel] == "1" ? setpoints : positions).ToArray();
         }
 
-        private static double Parse(string text)
+        private static bool TryParse(string text, out double value)
         {
-            return Double.Parse(text, CultureInfo.InvariantCulture);
+            return Double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
         }
 
         private static string Format(double value)
