@@ -286,9 +286,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             get
             {
+                if (IsZoomed)
+                {
+                    return zoomStart;
+                }
                 double minimum, maximum;
                 axis.DataRange(out minimum, out maximum);
-                return IsZoomed ? zoomStart : minimum;
+                return minimum;
             }
         }
 
@@ -296,9 +300,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             get
             {
+                if (IsZoomed)
+                {
+                    return zoomEnd;
+                }
                 double minimum, maximum;
                 axis.DataRange(out minimum, out maximum);
-                return IsZoomed ? zoomEnd : maximum;
+                return maximum;
             }
         }
 
