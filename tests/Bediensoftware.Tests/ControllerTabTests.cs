@@ -192,6 +192,12 @@ namespace Bediensoftware.Tests
                 Assert.Contains("[pcf_s, 3]", lines);
                 Assert.Contains("[pcf_v, 0.6]", lines);
                 Assert.Contains("[pcf_a, 0.7]", lines);
+
+                // A short pcf reply is shown as a message; nothing is exported.
+                device.Execute("pcf,3");
+                Ui.Click(Ui.Field<Button>(tab, "btn_ExportParams"));
+                Assert.Single(Ui.Messages);
+                device.Execute("pcf,0,0,0");
             });
         }
 

@@ -62,6 +62,14 @@ namespace Bediensoftware.Tests
                 Assert.Equal("{F1} Hz", chart.ChartAreas[0].AxisX.LabelStyle.Format);
                 Assert.Equal("82.5", device["set"]);
                 Assert.Equal(new[] { "2", "1", "25", "1", "1" }, new[] { device["modsrc"], device["notchon"], device["sr"], device["poslpon"], device["cl"] });
+
+                // A device that reports no actuator range: the failure is shown, the parameters restored.
+                device.Execute("avmax,");
+                Ui.Click(Ui.Field<Button>(tab, "btn_getResonance"));
+                Ui.WaitUntil(() => !Ui.Field<ProgressBar>(tab, "prgBar_plotAdvanced").Visible, 10);
+                Assert.Single(Ui.Messages);
+                Assert.Equal(new[] { "2", "1", "25", "1", "1", "512" }, new[] { device["modsrc"], device["notchon"], device["sr"], device["poslpon"], device["cl"], device["reclen"] });
+                device.Execute("avmax,130");
             });
         }
 

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
+using Bediensoftware.Models.Connection.UDP_SC;
 using Bediensoftware.Models.Device;
 using BediensoftwareUI.AdvancedModeCategory.ControllerView;
 using Xunit;
@@ -57,6 +59,8 @@ namespace Bediensoftware.Tests
                 Assert.Equal(new[] { "Actuator: SimActuator 1", "Actuator: SimActuator 2" }, cards.Select(c => Label(c, "label_actuatorName")));
                 Assert.Equal(new[] { "Device: SimController1", "Device: SimController2" }, cards.Select(c => Label(c, "label_deviceName")));
                 Assert.All(cards, c => Assert.Equal("Select Me", SelectButton(c).Text));
+                // A responder whose ARP lookup failed has no MAC.
+                Assert.Equal("127.0.0.29 ", new Conn { isAddr = IPAddress.Parse("127.0.0.29") }.ToString());
             });
         }
 
@@ -103,15 +107,12 @@ namespace Bediensoftware.Tests
             });
         }
 
-        /// <summary>Presses Search until both controllers answered within the 3 ms reply window.</summary>
+        /// <summary>Presses Search once; every controller's reply arrives within the reply window.</summary>
         private static List<SearchDevicesUserControlElement> Search(Form1 form)
         {
             FlowLayoutPanel cards = Ui.Field<FlowLayoutPanel>(form, "flowLayoutPanel_devices");
-            for (int attempt = 0; attempt < 20 && cards.Controls.Count < 2; attempt++)
-            {
-                Ui.Click(Ui.Field<Button>(form, "btn_searchDevices"));
-                Ui.Pump(100);
-            }
+            Ui.Click(Ui.Field<Button>(form, "btn_searchDevices"));
+            Ui.Pump(100);
             return cards.Controls.Cast<SearchDevicesUserControlElement>().OrderBy(c => c.DeviceIP).ToList();
         }
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using Bediensoftware.Models.Connection.ComPort;
 using Bediensoftware.Models.Connection.TCP_SC;
 using DomainLayer.Models.Algorithms;
@@ -77,8 +78,16 @@ namespace Bediensoftware.Tests
         [Fact]
         public void TCPMaster_SendReceive_GetsTheDeviceReply_AndClientFailsWhereNothingListens()
         {
-            Ui.Device1.Execute("kd,0.125");
-            TCPMaster master = new TCPMaster(IPAddress.Parse("127.0.0.22"), 23);
+            TCPMaster master = new TCPMaster(Ui.Device1.Address, 23);
+            master.Client();
+            master.Send("kd,0.125\r");
+            // A set gets no reply, so Receive gives up after ReceiveTimeout.
+            Task<Exception> receive = Task.Run(() => Record.Exception(() => master.Receive(1024)));
+            Assert.True(receive.Wait(10000), "Receive did not time out");
+            Assert.IsType<SocketException>(receive.Result);
+            master.Close();
+
+            master = new TCPMaster(Ui.Device1.Address, 23);
             master.Client();
             Assert.Equal("kd,0.125\r\n", master.SendReceive("kd\r", 1024));
             master.Close();

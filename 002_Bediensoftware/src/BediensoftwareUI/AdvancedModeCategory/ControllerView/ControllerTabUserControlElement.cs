@@ -137,7 +137,7 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
                 {
                     NV200_sendTCPCommand(CommandsKeyValue);
                 }
-                if (this.CommandToSend != "")
+                if (!String.IsNullOrEmpty(this.CommandToSend))
                 {
                     NV200_sendTCPCommand(CommandToSend);
                 }
@@ -631,8 +631,9 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
 
 
             // This also writes the three pcf text boxes, so their handlers queue a "pcf" entry in
-            // CommandsKeyValue. Nothing in this method clears it.
+            // CommandsKeyValue; it is removed, so the next Transmit does not send the values read.
             retrieve_pcfValues();
+            CommandsKeyValue.Remove("pcf");
 
             AllControllerParams["modsrc"]      = NV200_getParamTCPCommand("modsrc");
             AllControllerParams["cl"]          = NV200_getParamTCPCommand("cl");
@@ -650,11 +651,20 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
 
         private void btn_ExportParams_Click(object sender, EventArgs e)
         {
-            allCommandsExport();
-            sfd.Filter = "Text File|*.txt";
-            if (sfd.ShowDialog() == DialogResult.OK)
+            // A device that cannot be read, or a short pcf reply, is shown as a message and
+            // nothing is exported.
+            try
             {
-                ControllerParamsExporter.save_ControllerParams(this.AllControllerParams,sfd.FileName);
+                allCommandsExport();
+                sfd.Filter = "Text File|*.txt";
+                if (sfd.ShowDialog() == DialogResult.OK)
+                {
+                    ControllerParamsExporter.save_ControllerParams(this.AllControllerParams,sfd.FileName);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
             // Cleared whether or not the dialog was confirmed, so every export reads the device
             // again.

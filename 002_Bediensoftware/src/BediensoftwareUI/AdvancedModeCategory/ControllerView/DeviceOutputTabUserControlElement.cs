@@ -102,6 +102,8 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
             } 
             catch (Exception ex)
             {
+                prgBar_timerAdvanced.Stop();
+                prgBar_plotAdvanced.Visible = false;
                 MessageBox.Show(ex.Message);
             }
             
@@ -507,19 +509,26 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
             // init and let the system carry out step response
             initResonanceMode();
 
-            // get actuator min max [true; TCP get only]
-            getActuatorRange();
-            // trigger set command for a step response
-            setResonatingJump();
-            // plot recorder stuff
+            try
+            {
+                // get actuator min max [true; TCP get only]
+                getActuatorRange();
+                // trigger set command for a step response
+                setResonatingJump();
+                // plot recorder stuff
 
-            await Task.Run(() => getDataRecorderMeasured()); // async method calling
+                await Task.Run(() => getDataRecorderMeasured()); // async method calling
 
-            // This step, the plot and the parameter restore run only if getDataRecorderMeasured
-            // did not throw.
-            getFFTWModel();
+                // This step and the plot run only if getActuatorRange and getDataRecorderMeasured
+                // did not throw; the parameters are restored either way.
+                getFFTWModel();
 
-            plotFFTWModel();
+                plotFFTWModel();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
 
             // restore previous parameters
             NV200_sendTCPCommand("modsrc," + modsrc); 

@@ -13,11 +13,11 @@ namespace Bediensoftware.Models.Connection.ComPort
             GetUSBDevices();
         }
         /// <summary>
-        /// Appends to Devices without clearing, so calling again after construction duplicates
-        /// every hub.
+        /// Lists the hubs anew on each call, so calling again after construction refreshes Devices.
         /// </summary>
         public List<USBDeviceInfo> GetUSBDevices()
         {
+            Devices.Clear();
             ManagementObjectCollection collection;
             // Enumerates USB hubs through WMI; properties are cast to string and may be null.
             using (var searcher = new ManagementObjectSearcher(@"Select * From  Win32_USBHub"))

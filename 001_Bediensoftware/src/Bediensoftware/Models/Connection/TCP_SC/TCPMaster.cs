@@ -11,8 +11,7 @@ namespace Bediensoftware.Models.Connection.TCP_SC
 	public class TCPMaster
 	{
 		/// <summary>
-		/// Timeouts are in milliseconds; ReceiveTimeout is never applied to the socket, so Receive
-		/// can block indefinitely.
+		/// Timeouts are in milliseconds; a Receive that gets no reply within ReceiveTimeout throws.
 		/// </summary>
 		public int SendTimeout { get; set; } = 4500;
 		public int ReceiveTimeout { get; set; } = 4500;
@@ -36,8 +35,9 @@ namespace Bediensoftware.Models.Connection.TCP_SC
 			ClientEndPoint = new IPEndPoint(LocalIPAddress(), 0);
 			// construct the Socket
 			ClientSocket = new Socket(SocketType.Stream, ProtocolType.Tcp);
-			// Read at construction, so changing SendTimeout afterwards has no effect.
+			// Read at construction, so changing the timeouts afterwards has no effect.
 			ClientSocket.SendTimeout = SendTimeout;
+			ClientSocket.ReceiveTimeout = ReceiveTimeout;
 		}
 
 		// TCP Connection

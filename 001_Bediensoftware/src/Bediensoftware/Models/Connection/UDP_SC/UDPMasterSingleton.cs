@@ -57,9 +57,9 @@ namespace Bediensoftware.Models.Connection.UDP_SC
         {
             // send data
             c1.Send(data1);
-            // Only 3 ms are allowed for replies, so slower controllers arrive after the list is
-            // built and are missed until the next search.
-            System.Threading.Thread.Sleep(3);   // wait for the remote response time.
+            // Controllers answer within a few milliseconds; one second lets every reply arrive
+            // before the list is built.
+            System.Threading.Thread.Sleep(1000);   // wait for the remote response time.
                                                 // Get all ip and mac address
             ipMac = c1.getIP_MAC_List();
         }

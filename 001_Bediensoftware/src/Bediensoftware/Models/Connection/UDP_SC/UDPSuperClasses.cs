@@ -12,13 +12,13 @@ namespace Bediensoftware.Models.Connection.UDP_SC
     public class Conn
     {
         /// <summary>
-        /// Stays null when ARP lookup fails, so ToString throws on pa.GetAddressBytes in that case.
+        /// Stays null when ARP lookup fails; ToString then shows the IP address alone.
         /// </summary>
         public IPAddress isAddr;   //用来保存IP地址  
         public PhysicalAddress pa; //用来保存对应于IP的 MAC地址  
         public override string ToString()
         {
-            byte[] ba = pa.GetAddressBytes();
+            byte[] ba = pa == null ? new byte[0] : pa.GetAddressBytes();
             string srtHex = byte2Hex(ba);
             return this.isAddr.ToString() + " " + srtHex;
         }
@@ -75,8 +75,8 @@ namespace Bediensoftware.Models.Connection.UDP_SC
     internal class UDPConn
     {
         /// <summary>
-        /// Filled from the receive callback thread and read by getIP_MAC_List on the caller thread
-        /// without locking.
+        /// Filled from the receive callback thread and read by getIP_MAC_List on the caller thread,
+        /// both under a lock on the list.
         /// </summary>
         List<IPEndPoint> epList = new List<IPEndPoint>();
         List<Conn> macList = new List<Conn>();
@@ -114,7 +114,7 @@ namespace Bediensoftware.Models.Connection.UDP_SC
         {
             // Cleared before each broadcast because the number of responders is unknown and stale
             // endpoints must not carry over.
-            epList.Clear();
+            lock (epList) epList.Clear();
             sendbyteLen = data.Length;
 
             // Send UDP Boradcast command message  
@@ -140,7 +140,7 @@ namespace Bediensoftware.Models.Connection.UDP_SC
             if (sendbyteLen < receiveBytes.Length)
             {
                 // A responder that answers twice is added twice; duplicates are not removed.
-                epList.Add(receiveIpEndPoint);
+                lock (epList) epList.Add(receiveIpEndPoint);
             }
             // continue listening for UDP broadcast command message  
             c.BeginReceive(new AsyncCallback(DataReceived), ar.AsyncState);
@@ -156,6 +156,7 @@ namespace Bediensoftware.Models.Connection.UDP_SC
             // collected so far.
             try
             {
+                lock (epList)
                 foreach (IPEndPoint EP in epList)
                 {
                     IPAddress ip = EP.Address;
