@@ -16,14 +16,10 @@ namespace Bediensoftware.Models.Device
             this.ActuatorName = actuatorName;
         }
 
-        /// <summary>
-        /// Fills only DeviceMACAdress, not DeviceMacAddress; callers using this constructor must
-        /// read the misspelled property.
-        /// </summary>
-        public DeviceModel(string deviceIPAddress, string deviceMACAdress)
+        public DeviceModel(string deviceIPAddress, string deviceMacAddress)
         {
             DeviceIPAddress = deviceIPAddress;
-            DeviceMACAdress = deviceMACAdress;
+            DeviceMacAddress = deviceMacAddress;
         }
 
         public DeviceModel()
@@ -36,10 +32,6 @@ namespace Bediensoftware.Models.Device
 
         public string DeviceIPAddress { get; set; }
 
-        /// <summary>
-        /// Separate from DeviceMacAddress; the two are never synchronized.
-        /// </summary>
-        public string DeviceMACAdress { get; set; }
         public string SerialNumber { get; set; }
 
         public string ConnectionType { get; set; }
