@@ -37,7 +37,7 @@ namespace Bediensoftware
             foreach (Conn device in UDPMasterSingleton.Instance.ipMac)
             {
                 // PhysicalAddress.ToString gives the twelve plain hex digits IPConfig.ini reads back.
-                SearchDevicesUserControlElement card = new SearchDevicesUserControlElement(device.isAddr.ToString(), device.pa?.ToString());
+                SearchDevicesUserControlElement card = new SearchDevicesUserControlElement(device.ipAddr.ToString(), device.pa?.ToString());
                 card.On_btn_selectDevice_Click += card_On_btn_selectDevice_Click;
                 flowLayoutPanel_devices.Controls.Add(card);
             }

@@ -96,7 +96,7 @@ namespace Bediensoftware
             IsSelected = true;
             // Store the selection and save the address before raising the event, so handlers see
             // the new current device.
-            ConnectedDeviceModel.isSelected(DeviceIP, DeviceMAC, ActuatorName, DeviceName);
+            ConnectedDeviceModel.Select(DeviceIP, DeviceMAC, ActuatorName, DeviceName);
             IPConfigurator.save_CurrentIPAddress();
             On_btn_selectDevice_Click?.Invoke(this, EventArgs.Empty);
 

@@ -60,7 +60,7 @@ namespace Bediensoftware.Tests
                 Assert.Equal(new[] { "Device: SimController1", "Device: SimController2" }, cards.Select(c => Label(c, "label_deviceName")));
                 Assert.All(cards, c => Assert.Equal("Select Me", SelectButton(c).Text));
                 // A responder whose ARP lookup failed has no MAC.
-                Assert.Equal("127.0.0.29 ", new Conn { isAddr = IPAddress.Parse("127.0.0.29") }.ToString());
+                Assert.Equal("127.0.0.29 ", new Conn { ipAddr = IPAddress.Parse("127.0.0.29") }.ToString());
             });
         }
 

@@ -2,7 +2,7 @@ namespace Bediensoftware.Models.Device
 {
     /// <summary>
     /// Process-wide record of the currently selected controller; every reader sees the last value
-    /// written by isSelected or Reset.
+    /// written by Select or Reset.
     /// </summary>
     public static class ConnectedDeviceModel
     {
@@ -11,7 +11,7 @@ namespace Bediensoftware.Models.Device
         public static string ActuatorName { get; set; }
         public static string DeviceName { get; set; }
 
-        public static void isSelected(string deviceIPAddress, string deviceMACAddress, string actuatorName, string deviceName)
+        public static void Select(string deviceIPAddress, string deviceMACAddress, string actuatorName, string deviceName)
         {
             DeviceIPAddress = deviceIPAddress;
             DeviceMACAddress = deviceMACAddress;

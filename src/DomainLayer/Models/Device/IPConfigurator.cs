@@ -20,19 +20,19 @@ namespace DomainLayer.Models.Device
             {
                 if (File.Exists(FILENAME))
                 {
-                    string isFileContent = File.ReadAllText(FILENAME);
+                    string fileContent = File.ReadAllText(FILENAME);
 
                     // Find the first IP and MAC address.
-                    Match matchIP = Regex.Match(isFileContent, @"\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}", RegexOptions.IgnoreCase);
+                    Match matchIP = Regex.Match(fileContent, @"\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}", RegexOptions.IgnoreCase);
                     // Matches twelve hex digits with no separators; a MAC written with colons or
                     // dashes is not found.
-                    Match matchMAC = Regex.Match(isFileContent, @"[A-Fa-f0-9]{12}", RegexOptions.IgnoreCase);
+                    Match matchMAC = Regex.Match(fileContent, @"[A-Fa-f0-9]{12}", RegexOptions.IgnoreCase);
                     // Both addresses must be present, otherwise the stored selection is left
                     // unchanged.
                     if (matchIP.Success && matchMAC.Success)
                     {
                         // Name fields are set to null, unlike Reset which uses empty strings.
-                        ConnectedDeviceModel.isSelected(matchIP.Value, matchMAC.Value, null, null);
+                        ConnectedDeviceModel.Select(matchIP.Value, matchMAC.Value, null, null);
                     }
                 }
                 else

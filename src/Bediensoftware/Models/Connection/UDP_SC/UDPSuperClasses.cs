@@ -14,13 +14,13 @@ namespace Bediensoftware.Models.Connection.UDP_SC
         /// <summary>
         /// Stays null when ARP lookup fails; ToString then shows the IP address alone.
         /// </summary>
-        public IPAddress isAddr;   //用来保存IP地址  
+        public IPAddress ipAddr;   //用来保存IP地址  
         public PhysicalAddress pa; //用来保存对应于IP的 MAC地址  
         public override string ToString()
         {
             byte[] ba = pa == null ? new byte[0] : pa.GetAddressBytes();
             string srtHex = byte2Hex(ba);
-            return this.isAddr.ToString() + " " + srtHex;
+            return this.ipAddr.ToString() + " " + srtHex;
         }
         private string byte2Hex(byte[] ba)
         {
@@ -161,7 +161,7 @@ namespace Bediensoftware.Models.Connection.UDP_SC
                 {
                     IPAddress ip = EP.Address;
                     Conn conn = new Conn();
-                    conn.isAddr = ip;
+                    conn.ipAddr = ip;
                     ARP arp = new ARP(this.localIP, ip.ToString());
                     conn.pa = ARP.GetPhysicalAddress(IPAddress.Parse(this.localIP), ip);
                     macList.Add(conn);
