@@ -303,7 +303,7 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
                 MessageBox.Show(ex.Message);
             }
             //remove char(s) found in the input command string( CommandData<--"cl,1")
-            Char[] toBeRemoved = { (Char)13, (Char)10, '\0' };
+            Char[] toBeRemoved = { '\r', '\n', '\0' };
             // The reply is expected to echo "<command>,<value>" and to end in CR, LF or NUL. For
             // "kp" a reply of "kp,0.5\r\n" gives "0.5". Replace drops every occurrence of "kp,"
             // and every space, not only the leading echo. On a failed connection the result is "".

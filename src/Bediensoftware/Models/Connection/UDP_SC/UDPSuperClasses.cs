@@ -183,7 +183,7 @@ namespace Bediensoftware.Models.Connection.UDP_SC
             // resolver maps 127.0.0.1.
             foreach (IPAddress _IPAddress in Dns.GetHostEntry(IPAddress.Parse("127.0.0.1")).AddressList)
             {
-                if (_IPAddress.AddressFamily.ToString() == AddressFamily.InterNetwork.ToString())
+                if (_IPAddress.AddressFamily == AddressFamily.InterNetwork)
                 {
                     return _IPAddress.ToString();
                 }
@@ -198,7 +198,7 @@ namespace Bediensoftware.Models.Connection.UDP_SC
             String AddressIP = "127.0.0.1";
             foreach (IPAddress _IPAddress in Dns.GetHostEntry(IPAddress.Parse("127.0.0.1")).AddressList)
             {
-                if (_IPAddress.AddressFamily.ToString() == AddressFamily.InterNetworkV6.ToString())
+                if (_IPAddress.AddressFamily == AddressFamily.InterNetworkV6)
                 {
                     return _IPAddress.ToString();
                 }
