@@ -134,18 +134,13 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
 
                 string[] values = temp_recouft1.Split(charSeparatorsay, StringSplitOptions.None);
 
-                string[] datay = new string[values.Length];
-                int[] datax = new int[values.Length];
-
                 for (int i = 0; i < values.Length; i++)
                 {
-                    datay[i] = values[i];
-                    datax[i] = i;
                     // Scales the sample index to milliseconds by recstr / 20. Example: recstr 4
                     // and sample 100 give 100 * 4 / 20 = 20 ms. The product is formed in int
                     // before the division by 20.0.
-                    xValues.Add(Math.Round((datax[i] * recstr) / 20.0, 8));
-                    yValues.Add(Math.Round(Convert.ToDouble(datay[i]), 8));
+                    xValues.Add(Math.Round((i * recstr) / 20.0, 8));
+                    yValues.Add(Math.Round(Convert.ToDouble(values[i]), 8));
                 }
             }
             else
@@ -174,15 +169,10 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
 
                 string[] values = temp_recouft0.Split(charSeparatorsay, StringSplitOptions.None);
 
-                string[] datay = new string[values.Length];
-                int[] datax = new int[values.Length];
-
                 for (int i = 0; i < values.Length; i++)
                 {
-                    datay[i] = values[i];
-                    datax[i] = i;
-                    xValuesDesired.Add(Math.Round((datax[i] * recstr) / 20.0, 8));
-                    yValuesDesired.Add(Math.Round(Convert.ToDouble(datay[i]), 8));
+                    xValuesDesired.Add(Math.Round((i * recstr) / 20.0, 8));
+                    yValuesDesired.Add(Math.Round(Convert.ToDouble(values[i]), 8));
                 }
             }
             else
@@ -592,9 +582,6 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
 
                 string[] values = temp_recouft1.Split(charSeparatorsay, StringSplitOptions.None); // will return an array
 
-                string[] datay = new string[values.Length];
-                int[] datax = new int[values.Length];
-
                 yValuesResonance = new double[values.Length];
                 xValuesResonance = new double[values.Length];
                 yValuesResonanceCopy = new double[512];
@@ -605,10 +592,8 @@ namespace BediensoftwareUI.AdvancedModeCategory.ControllerView
 
                 for (int i = 0; i < values.Length; ++i)
                 {
-                    datay[i] = values[i];
-                    datax[i] = i;
-                    yValuesResonance[i] = Convert.ToDouble(datay[i]);
-                    xValuesResonance[i] = (datax[i] * recstr) / 20.0;
+                    yValuesResonance[i] = Convert.ToDouble(values[i]);
+                    xValuesResonance[i] = (i * recstr) / 20.0;
                 }
 
                 double mean;

@@ -18,8 +18,6 @@ namespace DomainLayer.Models.Device
                     // WriteAllLines' own newline leaves a blank line between entries.
                     ALLCONTROLLERPARAMS.Add(controlParam.ToString() + "\n");
                 }
-                // Result is discarded; the list itself is written.
-                ALLCONTROLLERPARAMS.ToArray();
                 System.IO.File.WriteAllLines(FILENAME, ALLCONTROLLERPARAMS);
             }
             catch (Exception e)

@@ -57,7 +57,7 @@ namespace DomainLayer.Models.Device
                 {
                     // The MAC is stored as held in ConnectedDeviceModel; it is read back on
                     // startup only if it is twelve plain hex digits.
-                    string newOutPutString = _emptyIPAddress + ConnectedDeviceModel.DeviceIPAddress + "\n" + "latest connected MAC address: " + ConnectedDeviceModel.DeviceMACAddress;
+                    string newOutPutString = _emptyIPAddress + ConnectedDeviceModel.DeviceIPAddress + "\n" + _emptyMACAddress + ConnectedDeviceModel.DeviceMACAddress;
                     File.WriteAllText(FILENAME, newOutPutString);
                 }
                 else

@@ -162,7 +162,6 @@ namespace Bediensoftware.Models.Connection.UDP_SC
                     IPAddress ip = EP.Address;
                     Conn conn = new Conn();
                     conn.ipAddr = ip;
-                    ARP arp = new ARP(this.localIP, ip.ToString());
                     conn.pa = ARP.GetPhysicalAddress(IPAddress.Parse(this.localIP), ip);
                     macList.Add(conn);
                 }
