@@ -48,7 +48,7 @@ namespace Bediensoftware
             DeviceMAC = mac;
             // The reply to "desc" echoes the command as "desc,", which is stripped.
             ActuatorName = NV200_sendReceive("desc").Replace("desc,", "");
-            DeviceName = NV200_sendReceive("").Replace('>', ' ').Replace(" ", ""); ;
+            DeviceName = NV200_sendReceive("").Replace('>', ' ').Replace(" ", "");
         }
 
         /// <summary>
